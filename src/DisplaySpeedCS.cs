@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the mover's speed times Mutiplier, with the text fixed at 380 above speed 380.
+/// </summary>
+public class DisplaySpeedCS : MonoBehaviour {
+	
+	public hoMove ParentIMove;
+	public Text MyText;
+	public float Mutiplier = 2;
+	float temp;
+	// Use this for initialization
+	void Start () {
+		temp = 150;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The cap is checked against the raw speed, not the multiplied value, so with 2 a speed of
+		// 300 shows 600.
+		if(ParentIMove.speed > 380)
+			MyText.text = "380" + "MPH";
+		else
+			MyText.text = (int)(Mutiplier * ParentIMove.speed) + "";
+	}
+}
