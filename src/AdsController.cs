@@ -10,7 +10,6 @@ public class AdsController : MonoBehaviour {
 		inter = GameObject.Find("Interstitial").GetComponent<Interstitial> ();
 		banner = GameObject.Find("AdmobBanner").GetComponent<AdmobBanner> ();	
 		// A Heyzap interstitial is fetched in every scene so ShowHeyZap can find one ready later.
-		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 		HZInterstitialAd.fetch ("default");
 		// Each level index picks its own ads. Only level 0 initialises Unity Ads; level 1 and
 		// levels above 7 show nothing here.
@@ -48,6 +47,12 @@ public class AdsController : MonoBehaviour {
 				break;
 		}
 	
+	}
+	/// <summary>
+	/// Init on this object sends this from its Start, before Start here fetches an ad.
+	/// </summary>
+	public void IntializeADS () {
+		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 	}
 	/// <summary>
 	/// When nothing is cached this call only fetches, so the ad can appear on a later call.

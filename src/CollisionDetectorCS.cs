@@ -497,6 +497,10 @@ public class CollisionDetectorCS : MonoBehaviour {
 		GMCS.ShowReviveObjects();
 	}
 	
+	void RevivedNowFalse(){
+		PlayerPrefs.SetInt("REVIVED_NOW",0);
+	}
+	
 	public void DisableCrashCamera(){
 		CrashCamera.SetActive(false);
 	}
@@ -524,6 +528,10 @@ public class CollisionDetectorCS : MonoBehaviour {
 		
 		
 		PlayerPrefs.SetString("LEVEL_FAILED_REASON","No Reason");
+		
+		// The opponents restore themselves once while REVIVED_NOW is 1.
+		PlayerPrefs.SetInt("REVIVED_NOW",1);
+		Invoke("RevivedNowFalse",.1f);
 								
 		CarHitValue = 0;
 		
