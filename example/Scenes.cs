@@ -67,7 +67,7 @@ public static class Scenes
 		foreach (string panel in new[] { "PlayScreenObjects", "PauseScreenObjects", "LevelCompleteObjects", "LevelFailedObjects", "ReviveObjects", "InAppObjects" })
 			Set(gm, panel, Go(panel));
 		gm.LoadingObjects = Go("LoadingObjects", null, "Untagged", false);
-		gm.LoadingText = Go("LoadingText").AddComponent<Text>();
+		gm.LoadingText = Go("LoadingText", gm.LoadingObjects).AddComponent<Text>();
 
 		hoMove mover = Go("PlayerMover").AddComponent<hoMove>();
 		GameObject player = Go("Player", null, "Player");
