@@ -145,10 +145,12 @@ public static class Scenes
 		crash2.ParentAI = ai2;
 		crash2.ParentMover = follow2;
 
-		foreach (string tag in new[] { "FuelPickUp", "CashPickUp", "HealthPickUp", "BoostPickUp", "MotionPickUp", "RevivePickUp", "wolf" })
-			Go(tag == "wolf" ? "Wolf" : tag, null, tag).AddComponent<BoxCollider>();
-		GameObject.Find("CashPickUp").AddComponent<translatee>();
-		GameObject.Find("CashPickUp").AddComponent<Rotation_forward>();
+		foreach (string tag in new[] { "FuelPickUp", "CashPickUp", "HealthPickUp", "BoostPickUp", "MotionPickUp", "RevivePickUp" })
+			Go(tag, null, tag).AddComponent<BoxCollider>();
+		Go("Wolf", null, "wolf").AddComponent<BoxCollider>();
+		GameObject cash = GameObject.Find("CashPickUp");
+		cash.AddComponent<translatee>();
+		cash.AddComponent<Rotation_forward>();
 		GameObject.Find("FuelPickUp").AddComponent<MC_AutoRotate>().rotation = new Vector3(0, 90, 0);
 		Go("FuelGauge").AddComponent<DestroyOnFuelEndedCS>();
 		Go("RaceControls").AddComponent<DestroyOnLevelFail>().GMCS = gm;

@@ -188,12 +188,7 @@ namespace UnityEngine
 		{
 			AsyncOperation op = loading;
 			loading = null;
-			foreach (GameObject g in live.ToList())
-			{
-				Transform root = g.transform;
-				while (root.parent != null) root = root.parent;
-				if (!root.gameObject.kept) Remove(g);
-			}
+			foreach (GameObject g in live.Where(g => g.transform.parent == null && !g.kept).ToList()) Remove(g);
 			invokes.RemoveAll(t => !t.target);
 			destroys.RemoveAll(t => !t.target);
 			Application.loadedLevel = Array.IndexOf(Scenes, op.scene);
