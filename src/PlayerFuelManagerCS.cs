@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player's tank: it burns down while the play screen is up, a fuel pickup sets REFILL to fill
-/// it, and an empty tank fails the level once.
+/// it, and an empty tank fails the level once. Filling at the start clears the last "Fuel Ended".
 /// </summary>
 public class PlayerFuelManagerCS : MonoBehaviour {
 	
@@ -16,6 +16,7 @@ public class PlayerFuelManagerCS : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Fuel = MaxFuel;
+		PlayerPrefs.SetString("LEVEL_FAILED_REASON","No Reason");
 	}
 	
 	// Update is called once per frame

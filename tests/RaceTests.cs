@@ -329,6 +329,8 @@ public class RaceTests : Play
 		Assert.Equal("Fuel Ended", PlayerPrefs.GetString("LEVEL_FAILED_REASON"));
 		Assert.Equal("LevelFailedObjects", Shown);
 		Assert.True(Gone("FuelGauge"));
+		Do("load Level2");
+		Assert.False(Gone("FuelGauge"));
 	}
 
 	[Fact]
