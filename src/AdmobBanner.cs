@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 
 public class AdmobBanner : MonoBehaviour {
 	
-	private BannerView bannerView;
+	private static BannerView bannerView;
 		public string bannerViewID;		
 	// Use this for initialization
 	void Awake () {
@@ -19,7 +19,8 @@ public class AdmobBanner : MonoBehaviour {
 			DestroyImmediate(this.gameObject);	
 		}
 		Debug.Log ("Awake");
-		// Shown on level 0, hidden on every other level.
+		// Shown on level 0, hidden on every other level; a copy that destroyed itself still reaches
+		// the kept banner through the shared view.
 		if (Application.loadedLevel == 0) {
 			ShowAdmobBanner ();		
 		} else {

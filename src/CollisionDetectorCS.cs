@@ -218,6 +218,10 @@ public class CollisionDetectorCS : MonoBehaviour {
 		MotionPickupSound.active = false;
 	}
 	
+	void DisableRevivePickup(){
+		RevivePickupSound.active = false;
+	}
+	
 	void IncreaseSlowMotionPickup(){
 		// Run 2 s after the pickup so the counter rises after the "+1" marker has been shown; the
 		// audio flag is reset so the next use can play its sound again.
@@ -454,12 +458,12 @@ public class CollisionDetectorCS : MonoBehaviour {
 			Destroy(obj.collider.gameObject,.01f);
 			print ("Revive PickUp");
 			
-			// The revive sound is never switched back off here.
 			PlayerPrefs.SetInt("REVIVE_PICKUP_NUMBERS",PlayerPrefs.GetInt("REVIVE_PICKUP_NUMBERS",0) + 1);
 			
 			
 			if(PlayerPrefs.GetInt("SOUND",0) == 1){
 				RevivePickupSound.active = true;
+				Invoke("DisableRevivePickup",2);
 			}
 		}
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the mover's speed times Mutiplier, with the text fixed at 380 above speed 380.
+/// Shows the mover's speed times Mutiplier, with the text fixed at 380 above a shown speed of 380.
 /// </summary>
 public class DisplaySpeedCS : MonoBehaviour {
 	
@@ -17,9 +17,8 @@ public class DisplaySpeedCS : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The cap is checked against the raw speed, not the multiplied value, so with 2 a speed of
-		// 300 shows 600.
-		if(ParentIMove.speed > 380)
+		// The cap is checked against the multiplied value that is shown.
+		if(Mutiplier * ParentIMove.speed > 380)
 			MyText.text = "380" + "MPH";
 		else
 			MyText.text = (int)(Mutiplier * ParentIMove.speed) + "";

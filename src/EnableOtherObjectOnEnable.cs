@@ -6,9 +6,8 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
     public float DelayTime = 1f;
     private void OnEnable()
     {
-        // The enable is delayed by DelayTime seconds, but the disable runs on the next frame;
-        // Invoke needs this component active, so a delayed enable still pending when it is
-        // deactivated is cancelled.
+        // The enable is delayed by DelayTime seconds, but the disable runs at once: Invoke needs
+        // this component active, so a delayed enable still pending is cancelled then.
         Invoke("EnObject", DelayTime);
     }
     void EnObject() {
@@ -16,7 +15,8 @@ public class EnableOtherObjectOnEnable : MonoBehaviour {
     }
     private void OnDisable()
     {
-        Invoke("DisObject", 0);
+        CancelInvoke("EnObject");
+        DisObject();
     }
     void DisObject()
     {

@@ -45,10 +45,14 @@ public class Interstitial : MonoBehaviour {
 		}
 	}
 		
+	// The kept copy starts once, so each later load of levels 1 and 2 passes through Start again.
+	void OnLevelWasLoaded (int level) {
+		Start ();
+	}
 	private void Start () {
 		Debug.Log ("Start");
-		// Levels 1 and 2 try to show an interstitial on start; it appears only if loading has
-		// already finished.
+		// Levels 1 and 2 try to show an interstitial on start and on each later load; it appears
+		// only if loading has already finished.
 		if (Application.loadedLevel == 1 || Application.loadedLevel == 2) {
 			ShowAdmobInter();
 		}

@@ -6,7 +6,7 @@ using Xunit;
 public class AdsTests : Play
 {
 	[Fact]
-	public void A1_OneBannerKeptRequestedOnceAndShownOnlyWhenFirstWokenOnLevel0()
+	public void A1_OneBannerKeptRequestedOnceShownOnLevel0AndHiddenElsewhere()
 	{
 		FirstCopy<AdmobBanner>("AdmobBanner");
 		Load("LevelSelection");
@@ -18,12 +18,16 @@ public class AdsTests : Play
 		Load("Level_Tutorial");
 		Assert.Single(Host.Objects, g => g.name == "AdmobBanner");
 		Assert.DoesNotContain("AdMob: banner banner-unit requested", Lines);
+		Assert.Contains("AdMob: banner hidden", Lines);
+		Load("Menu");
+		Assert.Contains("AdMob: banner shown", Lines);
 	}
 
 	[Fact]
-	public void A2_InterstitialKeptAndShownAtStartOfLevel1()
+	public void A2_InterstitialKeptAndShownOnEachLoadOfLevel1()
 	{
 		FirstCopy<Interstitial>("Interstitial");
+		Load("Menu");
 		Load("LevelSelection");
 		Assert.Contains("AdMob: shows interstitial interstitial-unit", Lines);
 		Clear();

@@ -178,7 +178,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X4_EnablesItsTargetLaterAndDisablesItTheNextFrame()
+	public void X4_EnablesItsTargetLaterAndDisablesItAtOnce()
 	{
 		Load("Level1");
 		GameObject plus = C<CollisionDetectorCS>("PlayerCar").BoostPlus1Obj;
@@ -190,8 +190,6 @@ public class PartsTests : Play
 		Do("wait 0.2");
 		Assert.True(target.activeSelf);
 		plus.SetActive(false);
-		Assert.True(target.activeSelf);
-		Host.Frame();
 		Assert.False(target.activeSelf);
 		plus.SetActive(true);
 		Do("wait 0.5");

@@ -268,8 +268,7 @@ public class RaceTests : Play
 		Assert.False(Active("FuelPickupSound2") || Active("HealthPickupSound") || Active("HealthPickupSound2"));
 		Do("wait 0.35");
 		Assert.Equal(new[] { 1, 1 }, new[] { Pref("BOOST_PICKUP_NUMBERS"), Pref("SLOW_PICKUP_NUMBERS") });
-		Assert.False(Active("BoostPickupSound") || Active("MotionPickupSound"));
-		Assert.True(Active("RevivePickupSound"));
+		Assert.False(Active("BoostPickupSound") || Active("MotionPickupSound") || Active("RevivePickupSound"));
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: the host program's part. It keeps the live
-// objects, runs frames (wake, Start, Update, due Invokes, due Destroys, loading), passes input on
-// and has the host build each scene it loads.
+// objects, runs frames (wake, OnLevelWasLoaded, Start, Update, due Invokes, due Destroys, loading),
+// passes input on and has the host build each scene it loads.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +23,7 @@ namespace UnityEngine
 		internal static readonly List<Timed> invokes = new List<Timed>();
 		internal static readonly List<Timed> destroys = new List<Timed>();
 		internal static AsyncOperation loading;
+		static bool levelLoaded;
 		static KeyCode nextKey;
 		static float? nextDrag;
 		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
@@ -75,12 +76,18 @@ namespace UnityEngine
 				Call(b, "Awake", null);
 				if (b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnEnable", null);
 			}
+			if (levelLoaded)
+			{
+				levelLoaded = false;
+				foreach (MonoBehaviour b in Behaviours())
+					if (Running(b)) Call(b, "OnLevelWasLoaded", Application.loadedLevel);
+			}
 			foreach (MonoBehaviour b in Behaviours())
 				if (Running(b) && !b.started) { b.started = true; Call(b, "Start", null); }
 			foreach (MonoBehaviour b in Behaviours())
 				if (Running(b) && b.started) Call(b, "Update", null);
 			for (Timed t = Due(invokes); t != null; t = Due(invokes))
-				if (t.target) Call((Component)t.target, t.method, null);
+				if (t.target && ((Component)t.target).gameObject.activeInHierarchy) Call((Component)t.target, t.method, null);
 			for (Timed t = Due(destroys); t != null; t = Due(destroys)) Remove(t.target);
 			if (loading != null)
 			{
@@ -194,6 +201,7 @@ namespace UnityEngine
 			Application.loadedLevel = Array.IndexOf(Scenes, op.scene);
 			Application.loadedLevelName = op.scene;
 			BuildScene(op.scene);
+			levelLoaded = true;
 			op.isDone = true;
 		}
 	}

@@ -167,8 +167,10 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		/// <summary>Calls the method by name after time scaled seconds.</summary>
+		/// <summary>Calls the method by name after time scaled seconds, if the object is active then.</summary>
 		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Timed(this, methodName, Time.time + time)); }
+
+		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(t => t.target == this && t.method == methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
