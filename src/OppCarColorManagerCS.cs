@@ -1,13 +1,15 @@
+using UnityEngine;
+
 /// <summary>
 /// Gives a rival car a random paint material from six, never repeating the one it had just before.
 /// </summary>
-public class OppCarColorManagerCS : UnityEngine.MonoBehaviour {
-  public UnityEngine.Material Mat1;
-  public UnityEngine.Material Mat2;
-  public UnityEngine.Material Mat3;
-  public UnityEngine.Material Mat4;
-  public UnityEngine.Material Mat5;
-  public UnityEngine.Material Mat6;
+public class OppCarColorManagerCS : MonoBehaviour {
+  public Material Mat1;
+  public Material Mat2;
+  public Material Mat3;
+  public Material Mat4;
+  public Material Mat5;
+  public Material Mat6;
   /// <summary>
   /// 0 means no colour has been picked yet; 1 to 6 name the material last applied (Mat1 to Mat6).
   /// </summary>
@@ -40,29 +42,29 @@ public class OppCarColorManagerCS : UnityEngine.MonoBehaviour {
     // The integer overload of Random.Range excludes its maximum, so (1, 7) yields 1 to 6: any of
     // the six materials on the first pick.
     if (CurrentColor == 0) {
-        switch (UnityEngine.Random.Range(1, 7)) {
+        switch (Random.Range(1, 7)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
           case 6:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
@@ -70,145 +72,145 @@ public class OppCarColorManagerCS : UnityEngine.MonoBehaviour {
     else if (CurrentColor == 1) {
         // Range(1, 6) yields 1 to 5. The five cases cover the other five materials in order, with
         // the current one left out. For example, from colour 3, roll 3 picks Mat4.
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
     }
     else if (CurrentColor == 2) {
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
     }
     else if (CurrentColor == 3) {
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
     }
     else if (CurrentColor == 4) {
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
     }
     else if (CurrentColor == 5) {
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat6;
+            gameObject.GetComponent<MeshRenderer>().material = Mat6;
             CurrentColor = 6;
             break;
         }
     }
     else if (CurrentColor == 6) {
-        switch (UnityEngine.Random.Range(1, 6)) {
+        switch (Random.Range(1, 6)) {
           case 1:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat1;
+            gameObject.GetComponent<MeshRenderer>().material = Mat1;
             CurrentColor = 1;
             break;
           case 2:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat2;
+            gameObject.GetComponent<MeshRenderer>().material = Mat2;
             CurrentColor = 2;
             break;
           case 3:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat3;
+            gameObject.GetComponent<MeshRenderer>().material = Mat3;
             CurrentColor = 3;
             break;
           case 4:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat4;
+            gameObject.GetComponent<MeshRenderer>().material = Mat4;
             CurrentColor = 4;
             break;
           case 5:
-            gameObject.GetComponent<UnityEngine.MeshRenderer>().material = Mat5;
+            gameObject.GetComponent<MeshRenderer>().material = Mat5;
             CurrentColor = 5;
             break;
         }

@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Knocks a rival car about when it is struck, then restores its pose and physics once the player
 /// is revived.
 /// </summary>
-public class OppOnCrashCS : UnityEngine.MonoBehaviour {
+public class OppOnCrashCS : MonoBehaviour {
 
     public Opponent_AI_CS ParentAI;
     public ObjectFollowCS ParentMover;
@@ -12,8 +14,8 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
     /// Local pose captured in Start. HitImpactFalse snaps back to it, so it must be read before any
     /// crash moves the car.
     /// </summary>
-    private UnityEngine.Vector3 OrignalPosition;
-    private UnityEngine.Vector3 OrignalRotation;
+    private Vector3 OrignalPosition;
+    private Vector3 OrignalRotation;
     /// <summary>
     /// Set while a revive is scheduled, so a REVIVED_NOW flag that stays at 1 across frames queues
     /// only one OnReviveOPP at a time.
@@ -24,18 +26,18 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
     /// and forward for the outer lanes. Sets 3 to 6 rise or shift and move back for the centre
     /// lane.
     /// </summary>
-    private UnityEngine.Vector3 CrashPosition1 = new UnityEngine.Vector3(7f, 2f, 10f);
-    private UnityEngine.Vector3 CrashRotation1 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition2 = new UnityEngine.Vector3(-7f, 2f, 10f);
-    private UnityEngine.Vector3 CrashRotation2 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition3 = new UnityEngine.Vector3(3f, 5f, -5f);
-    private UnityEngine.Vector3 CrashRotation3 = new UnityEngine.Vector3(-20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition4 = new UnityEngine.Vector3(-3f, 5f, -5f);
-    private UnityEngine.Vector3 CrashRotation4 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition5 = new UnityEngine.Vector3(3f, 2f, -5f);
-    private UnityEngine.Vector3 CrashRotation5 = new UnityEngine.Vector3(40f, 10f, -40f);
-    private UnityEngine.Vector3 CrashPosition6 = new UnityEngine.Vector3(-3f, 2f, -5f);
-    private UnityEngine.Vector3 CrashRotation6 = new UnityEngine.Vector3(40f, 10f, 40f);
+    private Vector3 CrashPosition1 = new Vector3(7f, 2f, 10f);
+    private Vector3 CrashRotation1 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition2 = new Vector3(-7f, 2f, 10f);
+    private Vector3 CrashRotation2 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition3 = new Vector3(3f, 5f, -5f);
+    private Vector3 CrashRotation3 = new Vector3(-20f, 20f, 20f);
+    private Vector3 CrashPosition4 = new Vector3(-3f, 5f, -5f);
+    private Vector3 CrashRotation4 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition5 = new Vector3(3f, 2f, -5f);
+    private Vector3 CrashRotation5 = new Vector3(40f, 10f, -40f);
+    private Vector3 CrashPosition6 = new Vector3(-3f, 2f, -5f);
+    private Vector3 CrashRotation6 = new Vector3(40f, 10f, 40f);
 
 
     // Use this for initialization
@@ -49,8 +51,8 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
     private void Update() {
         // Polls the shared preference each frame. Delay is cleared only inside OnReviveOPP, 0.1 s
         // later.
-        if (UnityEngine.PlayerPrefs.GetInt("REVIVED_NOW", 0) == 1 && !Delay) {
-            UnityEngine.MonoBehaviour.print("Revived");
+        if (PlayerPrefs.GetInt("REVIVED_NOW", 0) == 1 && !Delay) {
+            print("Revived");
             Delay = true;
             // Invoke looks the method up by name, so renaming OnReviveOPP silently stops the
             // revive.
@@ -61,28 +63,28 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
                 // Lerps toward the current pose plus the offset, so the target moves with the car
                 // and it keeps drifting for as long as FirstHitImpact is set. At 60 fps, t = 3 ×
                 // (1/60) = 0.05, giving a step of (0.35, 0.1, 0.5) per frame for set 1.
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3f);
             }
             else if (Temp == 2) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3f);
             }
             else if (Temp == 3) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3f);
             }
             else if (Temp == 4) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3f);
             }
             else if (Temp == 5) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3f);
             }
             else if (Temp == 6) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3f);
             }
         }
     }
@@ -98,19 +100,19 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
     /// is applied with a random sideways push. Range(1, 3) yields 1 or 2.
     /// </summary>
     public void OnPlayerCrash() {
-        UnityEngine.MonoBehaviour.print("Play Player Crash Anim");
+        print("Play Player Crash Anim");
         ParentMover.enabled = false;
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezePositionY;
+        rigidbody.constraints = RigidbodyConstraints.None;
+        rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
         rigidbody.mass = 200f;
-        switch (UnityEngine.Random.Range(1, 3)) {
+        switch (Random.Range(1, 3)) {
             case 1:
-                rigidbody.AddForce((transform.forward * 100000f));
-                rigidbody.AddForce((transform.right * 50000f));
+                rigidbody.AddForce(transform.forward * 100000f);
+                rigidbody.AddForce(transform.right * 50000f);
                 break;
             case 2:
-                rigidbody.AddForce((transform.forward * 100000f));
-                rigidbody.AddForce((-transform.right * 50000f));
+                rigidbody.AddForce(transform.forward * 100000f);
+                rigidbody.AddForce(-transform.right * 50000f);
                 break;
         }
     }
@@ -122,7 +124,7 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
     public void OnReviveOPP() {
         Delay = false;
         ParentMover.enabled = true;
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
+        rigidbody.constraints = RigidbodyConstraints.FreezeAll;
         rigidbody.mass = 0.01f;
     }
 
@@ -136,7 +138,7 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
             Temp = 2;
         }
         else if (ParentAI.CarLane == 0) {
-            switch (UnityEngine.Random.Range(1, 5)) {
+            switch (Random.Range(1, 5)) {
                 case 1:
                     Temp = 3;
                     break;
@@ -160,8 +162,8 @@ public class OppOnCrashCS : UnityEngine.MonoBehaviour {
         Invoke("HitImpactFalse", 1.5f);
     }
 
-    private void ApplyForce(UnityEngine.Rigidbody body) {
-        UnityEngine.Vector3 diff = body.transform.position - transform.position;
+    private void ApplyForce(Rigidbody body) {
+        Vector3 diff = body.transform.position - transform.position;
         body.AddForceAtPosition(diff.normalized, transform.position);
     }
 }

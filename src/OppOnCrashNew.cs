@@ -1,33 +1,35 @@
+using UnityEngine;
+
 /// <summary>
 /// Variant for Opponent_AI_New cars. Side-lane hits use animations, the centre lane uses physics,
 /// and revive goes through RestoreCarProperties.
 /// </summary>
-public class OppOnCrashNew : UnityEngine.MonoBehaviour {
+public class OppOnCrashNew : MonoBehaviour {
 
     public Opponent_AI_New ParentAI;
     public ObjectFollowCS ParentMover;
     public bool FirstHitImpact;
     private int Temp;
-    private UnityEngine.Vector3 OrignalPosition;
-    private UnityEngine.Vector3 OrignalRotation;
+    private Vector3 OrignalPosition;
+    private Vector3 OrignalRotation;
     private bool Delay;
     public bool DeactivateTyreDirt;
     /// <summary>
     /// Only touched when DeactivateTyreDirt is set, so it may stay unassigned otherwise.
     /// </summary>
-    public UnityEngine.GameObject TyreDirt;
-    private UnityEngine.Vector3 CrashPosition1 = new UnityEngine.Vector3(7f, 2f, 10f);
-    private UnityEngine.Vector3 CrashRotation1 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition2 = new UnityEngine.Vector3(-7f, 2f, 10f);
-    private UnityEngine.Vector3 CrashRotation2 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition3 = new UnityEngine.Vector3(3f, 5f, -5f);
-    private UnityEngine.Vector3 CrashRotation3 = new UnityEngine.Vector3(-20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition4 = new UnityEngine.Vector3(-3f, 5f, -5f);
-    private UnityEngine.Vector3 CrashRotation4 = new UnityEngine.Vector3(20f, 20f, 20f);
-    private UnityEngine.Vector3 CrashPosition5 = new UnityEngine.Vector3(3f, 2f, -5f);
-    private UnityEngine.Vector3 CrashRotation5 = new UnityEngine.Vector3(40f, 10f, -40f);
-    private UnityEngine.Vector3 CrashPosition6 = new UnityEngine.Vector3(-3f, 2f, -5f);
-    private UnityEngine.Vector3 CrashRotation6 = new UnityEngine.Vector3(40f, 10f, 40f);
+    public GameObject TyreDirt;
+    private Vector3 CrashPosition1 = new Vector3(7f, 2f, 10f);
+    private Vector3 CrashRotation1 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition2 = new Vector3(-7f, 2f, 10f);
+    private Vector3 CrashRotation2 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition3 = new Vector3(3f, 5f, -5f);
+    private Vector3 CrashRotation3 = new Vector3(-20f, 20f, 20f);
+    private Vector3 CrashPosition4 = new Vector3(-3f, 5f, -5f);
+    private Vector3 CrashRotation4 = new Vector3(20f, 20f, 20f);
+    private Vector3 CrashPosition5 = new Vector3(3f, 2f, -5f);
+    private Vector3 CrashRotation5 = new Vector3(40f, 10f, -40f);
+    private Vector3 CrashPosition6 = new Vector3(-3f, 2f, -5f);
+    private Vector3 CrashRotation6 = new Vector3(40f, 10f, 40f);
 
 
     // Use this for initialization
@@ -39,35 +41,35 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
 
     // Update is called once per frame
     private void Update() {
-        if (UnityEngine.PlayerPrefs.GetInt("REVIVED_NOW", 0) == 1 && !Delay) {
-            UnityEngine.MonoBehaviour.print("Revived");
+        if (PlayerPrefs.GetInt("REVIVED_NOW", 0) == 1 && !Delay) {
+            print("Revived");
             Delay = true;
             Invoke("OnReviveOPP", 0.1f);
         }
         if (FirstHitImpact) {
             if (Temp == 1) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3f);
             }
             else if (Temp == 2) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3f);
             }
             else if (Temp == 3) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3f);
             }
             else if (Temp == 4) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3f);
             }
             else if (Temp == 5) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3f);
             }
             else if (Temp == 6) {
-                transform.localPosition = UnityEngine.Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, UnityEngine.Time.deltaTime * 3f);
-                transform.localEulerAngles = UnityEngine.Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, UnityEngine.Time.deltaTime * 3f);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3f);
+                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3f);
             }
         }
     }
@@ -112,7 +114,7 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
     /// and 1 do nothing.
     /// </summary>
     public void OnPlayerHit() {
-        UnityEngine.MonoBehaviour.print("Play Player hit Anim");
+        print("Play Player hit Anim");
         switch (ParentAI.CarLane) {
             case -1:
                 PlayLeftLaneCrashAnimation();
@@ -128,17 +130,17 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
             case 0:
                 // A trigger collider lets the tumbling car pass through others.
                 // RestoreCarProperties turns this back off.
-                gameObject.GetComponent<UnityEngine.BoxCollider>().isTrigger = true;
-                rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
+                gameObject.GetComponent<BoxCollider>().isTrigger = true;
+                rigidbody.constraints = RigidbodyConstraints.None;
                 rigidbody.mass = 10f;
                 if (DeactivateTyreDirt) {
                     TyreDirt.SetActive(false);
                 }
                 // Mass 10 with a 25000 upward force makes it a strong launch. Gravity stays off
                 // until RigidGravity runs 0.5 s later.
-                rigidbody.AddForce((transform.up * 25000f));
+                rigidbody.AddForce(transform.up * 25000f);
                 // Range(1, 3) yields 1 or 2, choosing the direction of the yaw spin.
-                switch (UnityEngine.Random.Range(1, 3)) {
+                switch (Random.Range(1, 3)) {
                     case 1:
                         rigidbody.AddTorque(100f, 200f, 100f);
                         break;
@@ -170,11 +172,11 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
     public void RestoreCarProperties() {
         gameObject.GetComponentInParent<Opponent_AI_New>().ResumeMoving();
         gameObject.GetComponentInChildren<AnimationController>().RunAnimation();
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
+        rigidbody.constraints = RigidbodyConstraints.FreezeAll;
         // A near-zero mass keeps this body from pushing others that touch it while it is frozen.
         rigidbody.mass = 0.000001f;
         rigidbody.useGravity = false;
-        gameObject.GetComponent<UnityEngine.BoxCollider>().isTrigger = false;
+        gameObject.GetComponent<BoxCollider>().isTrigger = false;
         if (DeactivateTyreDirt) {
             TyreDirt.SetActive(true);
         }
@@ -185,20 +187,20 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
     /// for the sides. Gravity is enabled 0.5 s later.
     /// </summary>
     public void OnPlayerCrash() {
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezePositionY;
+        rigidbody.constraints = RigidbodyConstraints.None;
+        rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
         rigidbody.mass = 10f;
         switch (ParentAI.CarLane) {
             case -1:
-                rigidbody.AddForce((transform.forward * 5000f));
-                rigidbody.AddForce((-transform.right * 10000f));
+                rigidbody.AddForce(transform.forward * 5000f);
+                rigidbody.AddForce(-transform.right * 10000f);
                 break;
             case 0:
-                rigidbody.AddForce((transform.forward * 10000f));
+                rigidbody.AddForce(transform.forward * 10000f);
                 break;
             case 1:
-                rigidbody.AddForce((transform.forward * 5000f));
-                rigidbody.AddForce((transform.right * 10000f));
+                rigidbody.AddForce(transform.forward * 5000f);
+                rigidbody.AddForce(transform.right * 10000f);
                 break;
         }
         Invoke("RigidGravity", 0.5f);
@@ -207,7 +209,7 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
     public void OnReviveOPPold() {
         Delay = false;
         ParentMover.enabled = true;
-        rigidbody.constraints = UnityEngine.RigidbodyConstraints.FreezeAll;
+        rigidbody.constraints = RigidbodyConstraints.FreezeAll;
         rigidbody.mass = 0.01f;
     }
 
@@ -229,7 +231,7 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
             Temp = 2;
         }
         else if (ParentAI.CarLane == 0) {
-            switch (UnityEngine.Random.Range(1, 5)) {
+            switch (Random.Range(1, 5)) {
                 case 1:
                     Temp = 3;
                     break;
@@ -251,8 +253,8 @@ public class OppOnCrashNew : UnityEngine.MonoBehaviour {
         Invoke("HitImpactFalse", 1.5f);
     }
 
-    private void ApplyForce(UnityEngine.Rigidbody body) {
-        UnityEngine.Vector3 diff = body.transform.position - transform.position;
+    private void ApplyForce(Rigidbody body) {
+        Vector3 diff = body.transform.position - transform.position;
         body.AddForceAtPosition(diff.normalized, transform.position);
     }
 }
