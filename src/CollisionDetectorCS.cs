@@ -21,7 +21,7 @@ public class CollisionDetectorCS : MonoBehaviour {
 	private Vector3 CrashRotation1 = new Vector3(0, 10, 0);
 	private Vector3 CrashRotation2 = new Vector3(0, -10, 0);	
 	bool LerpCar;
-	int Temp;
+	int CrashSpin;
 	public Game_Manager_CS GMCS;
 	public PlayerCarAI_CS PCAI;
 	Vector3 OrignalPosition;	
@@ -171,19 +171,19 @@ public class CollisionDetectorCS : MonoBehaviour {
 		
 		
 		// For 1.5 s after a crash (until LerpFalse), torque is added every frame in the direction
-		// picked by Temp, so the car keeps spinning.
+		// picked by CrashSpin, so the car keeps spinning.
 		if(LerpCar){			
-			if(Temp == 1){
+			if(CrashSpin == 1){
 				rigidbody.AddTorque(0,100,0);				
 			}
-			else if(Temp == 2){
+			else if(CrashSpin == 2){
 				rigidbody.AddTorque(0,-100,0);
 			}
-			else if(Temp == 3){
+			else if(CrashSpin == 3){
 				
 				rigidbody.AddTorque(0,-120,0);
 			}
-			else if(Temp == 4){
+			else if(CrashSpin == 4){
 							
 				rigidbody.AddTorque(0,120,0);
 			}
@@ -340,19 +340,19 @@ public class CollisionDetectorCS : MonoBehaviour {
 					// Picks 1 to 4, each a different spin direction and strength used by Update.
 					switch(Random.Range(1,5)){
 						case 1:{
-							Temp = 1;
+							CrashSpin = 1;
 						}break;
 					
 						case 2:{
-							Temp = 2;
+							CrashSpin = 2;
 						}break;
 					
 						case 3:{
-							Temp = 3;
+							CrashSpin = 3;
 						}break;
 					
 						case 4:{
-							Temp = 4;
+							CrashSpin = 4;
 						}break;
 					}
 					// Spin ends at 1.5 s; at 3 s the body is put to sleep and the revive objects

@@ -366,9 +366,9 @@ public class Game_Manager_Main_Menu_New : MonoBehaviour
     }
     public void ShowShop()
     {
-        Invoke("Sp", .1f);
+        Invoke("ShowShopObjects", .1f);
     }
-    void Sp()
+    void ShowShopObjects()
     {
         Main_Objects = false;
         Shop_Objects = true;
@@ -398,8 +398,8 @@ public class Game_Manager_Main_Menu_New : MonoBehaviour
         ShopObjects.SetActive(false);
         QuitObjects.SetActive(true);
 
-        // CR is dereferenced here without the null check used in Sp, so it must be assigned in the
-        // inspector.
+        // CR is dereferenced here without the null check used in ShowShopObjects, so it must be
+        // assigned in the inspector.
         CR.CanTouch = false;
 
     }

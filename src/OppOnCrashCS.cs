@@ -9,7 +9,7 @@ public class OppOnCrashCS : MonoBehaviour {
     public Opponent_AI_CS ParentAI;
     public ObjectFollowCS ParentMover;
     public bool FirstHitImpact;
-    private int Temp;
+    private int CrashSet;
     /// <summary>
     /// Local pose captured in Start. HitImpactFalse snaps back to it, so it must be read before any
     /// crash moves the car.
@@ -59,30 +59,30 @@ public class OppOnCrashCS : MonoBehaviour {
             Invoke("OnReviveOPP", 0.1f);
         }
         if (FirstHitImpact) {
-            if (Temp == 1) {
+            if (CrashSet == 1) {
                 // Lerps toward the current pose plus the offset, so the target moves with the car
                 // and it keeps drifting for as long as FirstHitImpact is set. At 60 fps, t = 3 ×
                 // (1/60) = 0.05, giving a step of (0.35, 0.1, 0.5) per frame for set 1.
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3f);
             }
-            else if (Temp == 2) {
+            else if (CrashSet == 2) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3f);
             }
-            else if (Temp == 3) {
+            else if (CrashSet == 3) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3f);
             }
-            else if (Temp == 4) {
+            else if (CrashSet == 4) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3f);
             }
-            else if (Temp == 5) {
+            else if (CrashSet == 5) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3f);
             }
-            else if (Temp == 6) {
+            else if (CrashSet == 6) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3f);
             }
@@ -131,30 +131,30 @@ public class OppOnCrashCS : MonoBehaviour {
     /// <summary>
     /// Chooses the drift set from the lane. Lane -1 drifts toward -x and lane 1 toward +x. Lane 0
     /// picks one of sets 3 to 6 (Range(1, 5) yields 1 to 4). Any other lane keeps the previous
-    /// Temp.
+    /// CrashSet.
     /// </summary>
     public void OnCrash() {
         if (ParentAI.CarLane == -1) {
-            Temp = 2;
+            CrashSet = 2;
         }
         else if (ParentAI.CarLane == 0) {
             switch (Random.Range(1, 5)) {
                 case 1:
-                    Temp = 3;
+                    CrashSet = 3;
                     break;
                 case 2:
-                    Temp = 4;
+                    CrashSet = 4;
                     break;
                 case 3:
-                    Temp = 5;
+                    CrashSet = 5;
                     break;
                 case 4:
-                    Temp = 6;
+                    CrashSet = 6;
                     break;
             }
         }
         else if (ParentAI.CarLane == 1) {
-            Temp = 1;
+            CrashSet = 1;
         }
         FirstHitImpact = true;
         // After 1.5 s the car snaps back to its captured pose. Calling again within that window

@@ -9,7 +9,7 @@ public class OppOnCrashNew : MonoBehaviour {
     public Opponent_AI_New ParentAI;
     public ObjectFollowCS ParentMover;
     public bool FirstHitImpact;
-    private int Temp;
+    private int CrashSet;
     private Vector3 OrignalPosition;
     private Vector3 OrignalRotation;
     private bool Delay;
@@ -47,27 +47,27 @@ public class OppOnCrashNew : MonoBehaviour {
             Invoke("OnReviveOPP", 0.1f);
         }
         if (FirstHitImpact) {
-            if (Temp == 1) {
+            if (CrashSet == 1) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3f);
             }
-            else if (Temp == 2) {
+            else if (CrashSet == 2) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3f);
             }
-            else if (Temp == 3) {
+            else if (CrashSet == 3) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3f);
             }
-            else if (Temp == 4) {
+            else if (CrashSet == 4) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3f);
             }
-            else if (Temp == 5) {
+            else if (CrashSet == 5) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3f);
             }
-            else if (Temp == 6) {
+            else if (CrashSet == 6) {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3f);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3f);
             }
@@ -228,26 +228,26 @@ public class OppOnCrashNew : MonoBehaviour {
     /// </summary>
     public void OnCrash() {
         if (ParentAI.CarLane == -1) {
-            Temp = 2;
+            CrashSet = 2;
         }
         else if (ParentAI.CarLane == 0) {
             switch (Random.Range(1, 5)) {
                 case 1:
-                    Temp = 3;
+                    CrashSet = 3;
                     break;
                 case 2:
-                    Temp = 4;
+                    CrashSet = 4;
                     break;
                 case 3:
-                    Temp = 5;
+                    CrashSet = 5;
                     break;
                 case 4:
-                    Temp = 6;
+                    CrashSet = 6;
                     break;
             }
         }
         else if (ParentAI.CarLane == 1) {
-            Temp = 1;
+            CrashSet = 1;
         }
         FirstHitImpact = true;
         Invoke("HitImpactFalse", 1.5f);
