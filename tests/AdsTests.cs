@@ -6,7 +6,7 @@ using Xunit;
 public class AdsTests : Play
 {
 	[Fact]
-	public void A1_OneBannerKeptRequestedOnceShownOnLevel0AndHiddenElsewhere()
+	public void OneBannerKeptRequestedOnceShownOnLevel0AndHiddenElsewhere()
 	{
 		FirstCopy<AdmobBanner>("AdmobBanner");
 		Load("LevelSelection");
@@ -24,7 +24,7 @@ public class AdsTests : Play
 	}
 
 	[Fact]
-	public void A2_InterstitialKeptAndShownOnEachLoadOfLevel1()
+	public void InterstitialKeptAndShownOnEachLoadOfLevel1()
 	{
 		FirstCopy<Interstitial>("Interstitial");
 		Load("Menu");
@@ -38,7 +38,7 @@ public class AdsTests : Play
 	}
 
 	[Fact]
-	public void A3_EachLevelPicksItsAds()
+	public void EachLevelPicksItsAds()
 	{
 		Load("Menu");
 		Assert.Contains("Unity Ads: initialised for YOUR_UNITY_ADS_GAME_ID", Lines);
@@ -55,7 +55,7 @@ public class AdsTests : Play
 	}
 
 	[Fact]
-	public void A3_HeyzapFetchesWhenNoneCachedAdmobRequestsNextUnityOnlyWhenReady()
+	public void HeyzapFetchesWhenNoneCachedAdmobRequestsNextUnityOnlyWhenReady()
 	{
 		Load("Level1");
 		Clear();
@@ -83,7 +83,7 @@ public class AdsTests : Play
 	}
 
 	[Fact]
-	public void A4_InitStartsTheAdNetworkThroughAdsController()
+	public void InitStartsTheAdNetworkThroughAdsController()
 	{
 		Load("Level3");
 		Assert.Contains("Heyzap: started for YOUR_HEYZAP_PUBLISHER_ID", Lines);
@@ -91,7 +91,7 @@ public class AdsTests : Play
 	}
 
 	[Fact]
-	public void A5_PurchaseHandlerAcceptsOnlyTheTestSkuAndFinishes()
+	public void PurchaseHandlerAcceptsOnlyTheTestSkuAndFinishes()
 	{
 		GoogleMobileAdsDemoHandler handler = new GoogleMobileAdsDemoHandler();
 		Assert.True(handler.IsValidPurchase("android.test.purchased"));

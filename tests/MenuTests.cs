@@ -9,7 +9,7 @@ public class MenuTests : Play
 	static string Sprite { get { return C<Image>("SoundButton").sprite.name; } }
 
 	[Fact]
-	public void M1_FirstStartWritesDefaultsOnceAndShowsMainPanelBikeSoundAndCash()
+	public void FirstStartWritesDefaultsOnceAndShowsMainPanelBikeSoundAndCash()
 	{
 		Load("Menu");
 		Assert.Equal(new[] { 2, 2, 1 }, new[] { Pref("BOOST_PICKUP_NUMBERS"), Pref("SLOW_PICKUP_NUMBERS"), Pref("SOUND") });
@@ -31,7 +31,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M2_PanelsSwitchByButtonsAndEscape()
+	public void PanelsSwitchByButtonsAndEscape()
 	{
 		Load("Menu");
 		Do("click MenuManager ShowShop", "wait 0.05");
@@ -58,7 +58,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M3_SoundButtonFlipsSoundAndClicksPlayOnlyWithSound()
+	public void SoundButtonFlipsSoundAndClicksPlayOnlyWithSound()
 	{
 		Load("Menu");
 		Clear();
@@ -76,7 +76,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M4_BrowsingWrapsWaitsHalfASecondAndSpawnsOneEffect()
+	public void BrowsingWrapsWaitsHalfASecondAndSpawnsOneEffect()
 	{
 		Load("Menu");
 		Set("IS_BIKE2_LOCKED", 1);
@@ -97,7 +97,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M5_PurchasePaysEachPriceAndUnlocks()
+	public void PurchasePaysEachPriceAndUnlocks()
 	{
 		Load("Menu");
 		Set("TOTAL_CASH", 285000);
@@ -113,7 +113,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M5_PurchaseWithTooLittleCashOrOfBike1PaysNothing()
+	public void PurchaseWithTooLittleCashOrOfBike1PaysNothing()
 	{
 		Load("Menu");
 		Set("TOTAL_CASH", 49999);
@@ -129,7 +129,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M6_FinishedRewardedVideoAddsCashAndCloses()
+	public void FinishedRewardedVideoAddsCashAndCloses()
 	{
 		Load("Menu");
 		Do("click MenuManager EnableRewardedVideoObjects");
@@ -140,7 +140,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M6_RewardedVideoNotReadyClosesWithoutCash()
+	public void RewardedVideoNotReadyClosesWithoutCash()
 	{
 		Load("Menu");
 		Advertisement.initialized = false;
@@ -151,7 +151,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M7_ShareAndMoreGames()
+	public void ShareAndMoreGames()
 	{
 		Load("Menu");
 		Clear();
@@ -162,7 +162,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M8_NextLoadsLevelSelectionLaterAndQuitEnds()
+	public void NextLoadsLevelSelectionLaterAndQuitEnds()
 	{
 		Load("Menu");
 		Do("click MenuManager Next", "wait 0.45");
@@ -178,7 +178,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M9_DragTurnsTheCameraOnlyWhileCanTouch()
+	public void DragTurnsTheCameraOnlyWhileCanTouch()
 	{
 		Load("Menu");
 		Do("drag 30");

@@ -8,7 +8,7 @@ public class PartsTests : Play
 	static float Turned(float from, float to) { return ((to - from) % 360 + 360) % 360; }
 
 	[Fact]
-	public void O1_LeftLaneHitPlaysItsCrashStopsAndIsRestoredAt3s()
+	public void LeftLaneHitPlaysItsCrashStopsAndIsRestoredAt3s()
 	{
 		Load("Level1");
 		Animation anim = C<Animation>("OppCar1");
@@ -32,7 +32,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void O1_RightLanePlaysItsClipAndCentreLaneTumbles()
+	public void RightLanePlaysItsClipAndCentreLaneTumbles()
 	{
 		Load("Level1");
 		C<Opponent_AI_New>("Opponent1").CarLane = 1;
@@ -59,7 +59,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void O2_PlayerCrashFreesAndPushesBothKindsOfOpponent()
+	public void PlayerCrashFreesAndPushesBothKindsOfOpponent()
 	{
 		Load("Level1");
 		Do("click OppCar2 OnPlayerCrash", "click OppCar1 OnPlayerCrash");
@@ -79,7 +79,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void O3_OnCrashDriftsByLaneThenSnapsBackAt1_5s()
+	public void OnCrashDriftsByLaneThenSnapsBackAt1_5s()
 	{
 		Load("Level1");
 		Transform car1 = O("OppCar1").transform, car2 = O("OppCar2").transform;
@@ -96,7 +96,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void O4_OpponentsRestoreOncePerRevive()
+	public void OpponentsRestoreOncePerRevive()
 	{
 		Load("Level1");
 		Do("click OppCar2 OnPlayerCrash", "click OppCar1 OnPlayerCrash");
@@ -111,7 +111,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void O5_ColoursChangeOnEveryEnableAndNeverRepeat()
+	public void ColoursChangeOnEveryEnableAndNeverRepeat()
 	{
 		Load("Level1");
 		GameObject car = O("OppCar1");
@@ -129,7 +129,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X1_AnimationControllerRunsFinishesDiesQueuesAndIsHit()
+	public void AnimationControllerRunsFinishesDiesQueuesAndIsHit()
 	{
 		Load("Level1");
 		Animation dog = C<Animation>("Dog");
@@ -152,7 +152,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X2_TurnersTurnByTheirRates()
+	public void TurnersTurnByTheirRates()
 	{
 		Load("Level1");
 		Transform fuel = O("FuelPickUp").transform, wheel = O("Wheel").transform, cash = O("CashPickUp").transform;
@@ -164,7 +164,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X3_CrashCameraMovesToItsPositionOnEachEnable()
+	public void CrashCameraMovesToItsPositionOnEachEnable()
 	{
 		Load("Level1");
 		GameObject cam = C<CollisionDetectorCS>("PlayerCar").CrashCamera;
@@ -178,7 +178,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X4_EnablesItsTargetLaterAndDisablesItAtOnce()
+	public void EnablesItsTargetLaterAndDisablesItAtOnce()
 	{
 		Load("Level1");
 		GameObject plus = C<CollisionDetectorCS>("PlayerCar").BoostPlus1Obj;
@@ -199,7 +199,7 @@ public class PartsTests : Play
 	}
 
 	[Fact]
-	public void X5_CollisionTestsPrintWhatTheyTouched()
+	public void CollisionTestsPrintWhatTheyTouched()
 	{
 		Load("Level1");
 		Clear();

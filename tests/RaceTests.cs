@@ -12,7 +12,7 @@ public class RaceTests : Play
 	static float Health { get { return C<Image>("HealthBar").fillAmount; } }
 
 	[Fact]
-	public void G1_MatchStartsInPlayAtItsTimeScale()
+	public void MatchStartsInPlayAtItsTimeScale()
 	{
 		Load("Level1");
 		Set("CURRENT_CASH", 40);
@@ -30,7 +30,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G2_EscapePausesResumesAndClosesTheShop()
+	public void EscapePausesResumesAndClosesTheShop()
 	{
 		Load("Level1");
 		Clear();
@@ -48,7 +48,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G2_EscapeDoesNothingOnCompleteFailedAndReviveScreens()
+	public void EscapeDoesNothingOnCompleteFailedAndReviveScreens()
 	{
 		foreach (string screen in new[] { "LevelCompleteObjects", "LevelFailedObjects", "ReviveObjects" })
 		{
@@ -59,7 +59,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G3_LevelCompleteUnlocksTheNextLevelAndStopsTimeAfter5s()
+	public void LevelCompleteUnlocksTheNextLevelAndStopsTimeAfter5s()
 	{
 		for (int level = 1; level <= 5; level++)
 		{
@@ -76,7 +76,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G4_LevelFailedShowsItsPanelRemovesObjectsAndStopsTime()
+	public void LevelFailedShowsItsPanelRemovesObjectsAndStopsTime()
 	{
 		Load("Level1");
 		Do("click GameManager ShowLevelFailedObjects", "wait 0.05");
@@ -88,7 +88,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G5_InGameShopOpensOnlyInPlainPlay()
+	public void InGameShopOpensOnlyInPlainPlay()
 	{
 		Load("Level1");
 		Set("MOTION_BLUR", 1);
@@ -106,7 +106,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void G6_LoadingShowsItsPanelAndCountsUp()
+	public void LoadingShowsItsPanelAndCountsUp()
 	{
 		Load("Level1");
 		Do("click GameManager LoadLevel2");
@@ -123,7 +123,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P1_OpponentHitDamagesSoundsShakesAndTellsTheOpponent()
+	public void OpponentHitDamagesSoundsShakesAndTellsTheOpponent()
 	{
 		Load("Level1");
 		Set("SOUND", 1);
@@ -136,7 +136,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P1_SideLaneSoundsAndNoDamageWithMotionBlurInTutorialOrDuringStartUp()
+	public void SideLaneSoundsAndNoDamageWithMotionBlurInTutorialOrDuringStartUp()
 	{
 		Load("Level1");
 		Set("SOUND", 1);
@@ -161,7 +161,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P2_SmokeAndLowHealthFollowTheHitsLeft()
+	public void SmokeAndLowHealthFollowTheHitsLeft()
 	{
 		Load("Level1");
 		Set("SOUND", 1);
@@ -178,7 +178,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P3_LastHitCrashesThenOpensRevive()
+	public void LastHitCrashesThenOpensRevive()
 	{
 		Load("Level1");
 		Set("SOUND", 1);
@@ -211,7 +211,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P4_ReviveRestoresThePlayerAndBothOpponents()
+	public void ReviveRestoresThePlayerAndBothOpponents()
 	{
 		Load("Level1");
 		C<PlayerCarAI_CS>("Player").CarLane = 1;
@@ -240,7 +240,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P5_PickupsFillCountAndSound()
+	public void PickupsFillCountAndSound()
 	{
 		Load("Level1");
 		Set("SOUND", 1);
@@ -272,7 +272,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P5_HealthPickupHealsOneStepOrFillsUp()
+	public void HealthPickupHealsOneStepOrFillsUp()
 	{
 		Load("Level1");
 		Car.CarHitValue = 3;
@@ -287,7 +287,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P1_DamageIsCappedAndTheCrashRunsOnce()
+	public void DamageIsCappedAndTheCrashRunsOnce()
 	{
 		Load("Level1");
 		Car.CarHitValue = 10;
@@ -298,7 +298,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P6_TouchingAnOpponentSpawnsBothHitEffectsUnlessPausedOrStartingUp()
+	public void TouchingAnOpponentSpawnsBothHitEffectsUnlessPausedOrStartingUp()
 	{
 		Load("Level1");
 		Do("hit PlayerCar OppCar2");
@@ -313,7 +313,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P7_FuelBurnsInPlayAndAnEmptyTankFailsTheLevel()
+	public void FuelBurnsInPlayAndAnEmptyTankFailsTheLevel()
 	{
 		Load("Level1");
 		PlayerFuelManagerCS fuel = C<PlayerFuelManagerCS>("Player");
@@ -333,7 +333,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void P8_SpeedTextAndDustFollowTheSpeed()
+	public void SpeedTextAndDustFollowTheSpeed()
 	{
 		Load("Level1");
 		hoMove mover = C<hoMove>("PlayerMover");
